@@ -12,6 +12,9 @@ public class Player : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        // hit belongs to one run: a new Player clears it, so the satellite waits again.
+        hit = false;
+
         UVAnimation anim = GetComponent<UVAnimation>();
 
         anim.SetAnimation(new Vector2(0, 0), new Vector2(0.125f, 0.125f), 0.015625f, 1, true, false, 0.2f, "Player");
@@ -58,8 +61,8 @@ public class Player : MonoBehaviour
     {
         foreach (ContactPoint contact in collision.contacts)
         {
-            // hit is static and is also read by Satellite. Only the first Enemy contact sets it
-            // and applies the knock-back.
+            // hit is static and is also read by Satellite. Only the first Enemy contact of a run
+            // sets it and applies the knock-back.
             if (contact.otherCollider.CompareTag("Enemy") && !hit)
             {
                 hit = true;

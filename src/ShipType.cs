@@ -1,0 +1,7 @@
+public enum ShipType
+{
+    satellite,
+    planet_red,
+    planet_blue,
+    planet_green
+}
