@@ -33,13 +33,12 @@ public static class Scenes
         return new AudioClip { name = name };
     }
 
-    static AS Sound()
+    static void Sound()
     {
         AS sound = new GameObject("AS").AddComponent<AS>();
 
         sound.gameObject.AddComponent<AudioSource>();
         sound.intro = Clip("intro");
-        return sound;
     }
 
     // The GameOver picture, shown when the level ends.
