@@ -69,6 +69,8 @@ public class EnemyShip : MonoBehaviour {
 					AS.me.Play (deathSound);
 					LevelManager.manager.DestroyShip(this, destroyParticleEffect);
 				}
+				// One bullet counts once, however many contact points it has.
+				break;
 			}
 		}
 	}

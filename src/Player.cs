@@ -77,12 +77,14 @@ public class Player : MonoBehaviour
                 rigidbody.AddForce(-30, 50, 0, ForceMode.VelocityChange);
             }
 
-            // Each Bullet contact counts as one smaller destroyed.
+            // Each Bullet collision counts as one smaller destroyed.
             if (contact.otherCollider.CompareTag("Bullet"))
             {
                 Scores.AddSmaller();
 
                 Destroy(contact.otherCollider.gameObject);
+
+                break;
             }
         }
     }

@@ -39,6 +39,8 @@ public class Satellite : MonoBehaviour
                 Destroy(contact.otherCollider.gameObject);
 
                 RunManager.manager.gameover = true;
+
+                break;
             }
         }
     }

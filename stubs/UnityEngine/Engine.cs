@@ -130,9 +130,11 @@ namespace UnityEngine
             touching = now;
         }
 
+        // Two boxes meet along an edge, so a collision reports both ends of it as contact points.
         static void Touch(Collider self, Collider other)
         {
-            Collision collision = new Collision { contacts = new[] { new ContactPoint { otherCollider = other } } };
+            ContactPoint end = new ContactPoint { otherCollider = other };
+            Collision collision = new Collision { contacts = new[] { end, end } };
 
             foreach (MonoBehaviour m in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
             {
