@@ -114,23 +114,23 @@ public class EnemyShip : MonoBehaviour {
 		UVAnimation anim = GetComponent<UVAnimation>();
 		switch (shipType) {
 		case ShipType.satellite:
-			anim.SetAnimation(new Vector2(0, 0.125f+0.125f/(float)8), new Vector2((float)1/8f,(float)1/8f),0.015625f,4,true,false, 0.2f, "Ship");
+			anim.SetAnimation(new Vector2(0, 0.125f+0.125f/8), new Vector2(1/8f,1/8f),0.015625f,4,true,false, 0.2f, "Ship");
 			break;
 		case ShipType.planet_red:
 			// Planet life is set here, and Start calls this again, which resets it. Satellites
 			// keep the default of 1.
 			life = 4;
-			anim.SetAnimation(new Vector2(0, 0.25f+0.125f/4f), new Vector2((float)1/8f,(float)1/8f),0.015625f,0,false,false, 0.2f, "Ship");
+			anim.SetAnimation(new Vector2(0, 0.25f+0.125f/4f), new Vector2(1/8f,1/8f),0.015625f,0,false,false, 0.2f, "Ship");
 			guiPlanet = LevelManager.manager.transform.FindChild("GUIPlanetsR");
 			break;
 		case ShipType.planet_blue:
 			life = 12;
-			anim.SetAnimation(new Vector2((float)1/8f+0.125f/(float)8, 0.25f+0.125f/4f), new Vector2((float)1/8f,(float)1/8f),0.015625f,0,false,false, 0.2f, "Ship");
+			anim.SetAnimation(new Vector2(1/8f+0.125f/8, 0.25f+0.125f/4f), new Vector2(1/8f,1/8f),0.015625f,0,false,false, 0.2f, "Ship");
 			guiPlanet = LevelManager.manager.transform.FindChild("GUIPlanetsB");
 			break;
 		case ShipType.planet_green:
 			life = 30;
-			anim.SetAnimation(new Vector2((float)1/4f+0.125f/4f, 0.25f+0.125f/4f), new Vector2((float)1/8f,(float)1/8f),0.015625f,0,false,false, 0.2f, "Ship");
+			anim.SetAnimation(new Vector2(1/4f+0.125f/4f, 0.25f+0.125f/4f), new Vector2(1/8f,1/8f),0.015625f,0,false,false, 0.2f, "Ship");
 			guiPlanet = LevelManager.manager.transform.FindChild("GUIPlanetsG");
 			break;
 		default:
