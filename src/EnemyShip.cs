@@ -80,26 +80,26 @@ public class EnemyShip : MonoBehaviour {
 		case enemyShipPaths.horizontal:
 			// Impulse changes velocity by force divided by mass. With mass 1 this gives (-90, 0,
 			// 0).
-			rigidbody.AddForce(Vector3.left * 90 *  1, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.left * 90, ForceMode.Impulse); 
 			break;
 		case enemyShipPaths.horizontal_fast:
-			rigidbody.AddForce(Vector3.left * 160 * 1, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.left * 160, ForceMode.Impulse); 
 			break;
 		case enemyShipPaths.down:
-			rigidbody.AddForce(Vector3.down * 18 * 1, ForceMode.Impulse); 
-			rigidbody.AddForce(Vector3.left * 90 *  1, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.down * 18, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.left * 90, ForceMode.Impulse); 
 			break;
 		case enemyShipPaths.up:
-			rigidbody.AddForce(Vector3.up * 18 * 1, ForceMode.Impulse); 
-			rigidbody.AddForce(Vector3.left * 90 * 1, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.up * 18, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.left * 90, ForceMode.Impulse); 
 			break;
 		case enemyShipPaths.down_fast:
-			rigidbody.AddForce(Vector3.down * 45 * 1, ForceMode.Impulse); 
-			rigidbody.AddForce(Vector3.left * 160 *  1, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.down * 45, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.left * 160, ForceMode.Impulse); 
 			break;
 		case enemyShipPaths.up_fast:
-			rigidbody.AddForce(Vector3.up * 45 * 1, ForceMode.Impulse); 
-			rigidbody.AddForce(Vector3.left * 160 *  1, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.up * 45, ForceMode.Impulse); 
+			rigidbody.AddForce(Vector3.left * 160, ForceMode.Impulse); 
 			break;
 		}
 	}
