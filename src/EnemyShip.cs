@@ -38,10 +38,9 @@ public class EnemyShip : MonoBehaviour {
 		}
 
 		if(isActive){
-			Vector3 v = transform.position;
 			// Leaves the field past 130 units above or below centre, or 160 units left, with no
 			// death effect.
-			if(Mathf.Abs(v.y) > 130 || transform.position.x < -160){
+			if(Mathf.Abs(transform.position.y) > 130 || transform.position.x < -160){
 				LevelManager.manager.DestroyShip (this, null);
 			}
 		}
